@@ -110,6 +110,7 @@ namespace SerialTunnel
 			this.button2.TabIndex = 3;
 			this.button2.Text = "Cancelar";
 			this.button2.UseVisualStyleBackColor = true;
+			this.button2.Click += delegate { this.Close(); };
 			// 
 			// AddChannelDialog
 			// 

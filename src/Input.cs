@@ -5,7 +5,7 @@ namespace SerialTunnel
 	/// <summary>
 	/// Summary description for Input.
 	/// </summary>
-	public class Input
+	public class Input : IDataPoint
 	{		
 		private uint address;
 		private double currentValue;

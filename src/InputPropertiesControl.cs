@@ -280,11 +280,15 @@ namespace SerialTunnel
 		}
 		/// <summary>
 		/// InputChanged may be raised off the UI thread, so the text box update is marshalled
-		/// through Invoke.
+		/// through Invoke. On the UI thread the change comes from the text box itself, which
+		/// already shows it; reformatting it there would drop a decimal point being typed.
 		/// </summary>
 		void inputReference_InputChanged(object sender, EventArgs e)
 		{
-			this.Invoke(new InputChangedDelegate(refreshCurrentValueTextBox));
+			if (this.InvokeRequired)
+			{
+				this.Invoke(new InputChangedDelegate(refreshCurrentValueTextBox));
+			}
 		}
 
 		/// <summary>

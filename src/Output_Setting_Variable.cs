@@ -2,7 +2,7 @@ using System;
 
 namespace SerialTunnel
 {
-	class Output
+	class Output : IDataPoint
 	{
 		private uint address;
 
@@ -12,6 +12,16 @@ namespace SerialTunnel
 		{
 			get{
 				return this.address;
+			}
+		}
+
+		public double Value
+		{
+			get{
+				return this.currentValue;
+			}
+			set{
+				this.currentValue = value;
 			}
 		}
 
@@ -32,7 +42,7 @@ namespace SerialTunnel
 		}		
 	}
 
-	class Setting
+	class Setting : IDataPoint
 	{
 		private uint address;
 		public double currentValue;
@@ -41,6 +51,16 @@ namespace SerialTunnel
 		{
 			get{
 				return this.address;
+			}
+		}
+
+		public double Value
+		{
+			get{
+				return this.currentValue;
+			}
+			set{
+				this.currentValue = value;
 			}
 		}
 
@@ -60,7 +80,7 @@ namespace SerialTunnel
 	/// <summary>
 	/// Summary description for SpabusVariable.
 	/// </summary>
-	class Variable
+	class Variable : IDataPoint
 	{
 		private uint address;
 		public double currentValue;
@@ -69,6 +89,16 @@ namespace SerialTunnel
 		{
 			get{
 				return this.address;
+			}
+		}
+
+		public double Value
+		{
+			get{
+				return this.currentValue;
+			}
+			set{
+				this.currentValue = value;
 			}
 		}
 

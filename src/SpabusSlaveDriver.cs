@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.Threading;
 using System.IO.Ports;
 
@@ -489,14 +490,14 @@ namespace SerialTunnel
 								if(receivedData[i] == '.')
 								{
 									// A second decimal point makes the item malformed.
-									if(this.dataItem.Contains(","))
+									if(this.dataItem.Contains("."))
 									{
 										Console.WriteLine("\ntrama mal formateada");
 										resetRequestProcessingVariables();
 									}
 									else
 									{
-										this.dataItem += ',';
+										this.dataItem += '.';
 									}
 								}
 								else
@@ -509,13 +510,13 @@ namespace SerialTunnel
 							else if(receivedData[i] == '/')
 							{
 								// Each '/' closes one write item and starts the next.
-								this.spabusRequest.dataItems.Add(Convert.ToDouble(this.dataItem));
+								this.spabusRequest.dataItems.Add(Convert.ToDouble(this.dataItem, CultureInfo.InvariantCulture));
 								this.dataItemCharsCount = 0;
 								this.dataItem = "";
 							}
 							else if(receivedData[i] == ':')
 							{
-								this.spabusRequest.dataItems.Add(Convert.ToDouble(this.dataItem));
+								this.spabusRequest.dataItems.Add(Convert.ToDouble(this.dataItem, CultureInfo.InvariantCulture));
 								this.requestStage = 9;
 							}
 							else
@@ -596,6 +597,8 @@ namespace SerialTunnel
 					{
 							/***** read data message *****/
 						case 'R':
+							/****** write data message ******/
+						case 'W':
 							if(this.spabusRequest.firstChannel > this.spabusRequest.lastChannel)
 							{
 								// A reversed channel range answers with error code 5 and a
@@ -624,9 +627,22 @@ namespace SerialTunnel
 												messageToSend = "<" + s.Id + "D:Arthas v01:";
 												messageToSend = "\n<" + s.Id + "D:Arthas v01:" + this.calculateCheckSum("<" + s.Id + "D:Arthas v01:") + "\r\n";
 												break;
-											case 'I':
-											/********* read inputs *********/
-												if(c.inputs.Count == 0)
+											default:
+											/********* inputs, outputs, settings and variables *********/
+												ArrayList points = c.inputs;
+												if(this.spabusRequest.dataType == 'O')
+												{
+													points = c.outputs;
+												}
+												else if(this.spabusRequest.dataType == 'S')
+												{
+													points = c.settings;
+												}
+												else if(this.spabusRequest.dataType == 'V')
+												{
+													points = c.variables;
+												}
+												if(points.Count == 0)
 												{
 													messageToSend = "\n<" + s.Id + "N:6:XX\r\n";
 													break;
@@ -634,41 +650,61 @@ namespace SerialTunnel
 
 												bool notFound = false;
 												// Every address in firstData..lastData must exist,
-												// or the whole read is refused. With AllData both
-												// ends are -1, so the loop checks address -1, which
-												// no Input can have.
-												for(int adr = this.spabusRequest.firstData; adr <= this.spabusRequest.lastData; adr++)
+												// or the whole request is refused. AllData addresses
+												// every point, in address order, as the add*Range
+												// methods keep each list sorted.
+												ArrayList addressed = points;
+												if(this.spabusRequest.firstData != (int)SpabusRequest.DataRange.AllData)
 												{
-													bool addressFound = true;
-													foreach(Input input in c.inputs)
-													{			
-														if(input.Address == adr)
-														{
-															addressFound = false;
+													addressed = new ArrayList();
+													for(int adr = this.spabusRequest.firstData; adr <= this.spabusRequest.lastData; adr++)
+													{
+														bool addressFound = true;
+														foreach(IDataPoint input in points)
+														{			
+															if(input.Address == adr)
+															{
+																addressFound = false;
+																addressed.Add(input);
+																break;
+															}
+														}
+														if(addressFound)
+														{						
+															notFound = true;
 															break;
 														}
-													}
-													if(addressFound)
-													{						
-														notFound = true;
-														break;
 													}
 												}
 												if(notFound)
 												{
-													// This reply has no CR LF, and its checksum is
-													// computed over "N:6:" while "N:6NF:" is what is
-													// sent.
-													messageToSend = "\n<" + s.Id + "N:6NF:" + this.calculateCheckSum("<" + s.Id + "N:6:") ;
+													messageToSend = "\n<" + s.Id + "N:6:" + this.calculateCheckSum("<" + s.Id + "N:6:") + "\r\n";
 													break;
 												}
 												
-												messageToSend = "<" + s.Id + "D:";
-												for(int adr = this.spabusRequest.firstData; adr <= this.spabusRequest.lastData; adr++)
+												if(this.spabusRequest.messageType == 'W')
 												{
-													foreach(Input input in c.inputs)
-													{			
-														if(input.Address == adr)
+													// The write items go, in order, into the addressed
+													// points; the answer acknowledges them.
+													for(int i = 0; i < addressed.Count && i < this.spabusRequest.dataItems.Count; i++)
+													{
+														((IDataPoint)addressed[i]).Value = (double)this.spabusRequest.dataItems[i];
+													}
+													messageToSend = "<" + s.Id + "A:";
+												}
+												else
+												{
+													messageToSend = "<" + s.Id + "D:";
+													for(int k = 0; k < addressed.Count; k++)
+													{
+														// A '/' goes between values only; none follows the
+														// last address.
+														if(k > 0)
+														{
+															messageToSend += '/';
+														}
+														Input input = addressed[k] as Input;
+														if(input != null)
 														{
 															// The format pattern gives at least one integer
 															// digit and at most decPoints decimals, dropping
@@ -680,24 +716,20 @@ namespace SerialTunnel
 																decimals += '#';
 															}
 															messageToSend += input.Value.ToString(decimals);
-
-															// A '/' goes between values only; none follows the
-															// last address.
-															if(adr < this.spabusRequest.lastData)
-															{
-																messageToSend += '/';
-															}
 														}
-													}
-												}		
-												messageToSend += ":";		
+														else
+														{
+															// Outputs, settings and variables have no
+															// decimal places.
+															messageToSend += ((IDataPoint)addressed[k]).Value.ToString();
+														}
+													}		
+													messageToSend += ":";		
+												}
 												// The checksum covers the text from '<' up to and
 												// including the final ':', and excludes the leading
 												// newline and the trailing CR LF.
 												messageToSend = "\n" + messageToSend + this.calculateCheckSum(messageToSend) + "\r\n";
-												break;
-											case 'O':
-												messageToSend = "dummy";
 												break;
 										}
 										break;
@@ -705,13 +737,10 @@ namespace SerialTunnel
 								}
 								if(channelExists)
 								{
-									messageToSend = "\n<" + s.Id + "N:6:XX\r";
+									messageToSend = "\n<" + s.Id + "N:6:XX\r\n";
 								}
 							}
 							break;								
-							/****** write data message ******/
-						case 'W':
-							break;
 					}
 
 					this.serialPort.Write(messageToSend);

@@ -92,7 +92,6 @@ namespace SerialTunnel
             // spabusDriverPopUpMenuStrip
             // 
             this.spabusDriverPopUpMenuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.addSpabusSlaveMenuItem,
             this.deleteDriverMenuItem});
             this.spabusDriverPopUpMenuStrip.Name = "contextMenuStripArthas";
             this.spabusDriverPopUpMenuStrip.Size = new System.Drawing.Size(205, 48);
@@ -353,6 +352,7 @@ namespace SerialTunnel
             // comSnifferPopUp
             // 
             this.comSnifferPopUp.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.addSpabusSlaveMenuItem,
             this.addDnp3AnalyzerItem,
             this.removeComItem});
             this.comSnifferPopUp.Name = "contextMenuStripArthas";

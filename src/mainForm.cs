@@ -46,6 +46,8 @@ namespace SerialTunnel
 
         private void printToMonitor(string text)
         {
+            // The newest COM Sniffer's line monitor shows the traffic of spaSlaveDriver.
+            ((MySerialPortController)arthasComList[arthasComList.Count - 1]).mainPanel.monitorTextBox.AppendText(text);
         }
         #endregion
 
@@ -53,6 +55,9 @@ namespace SerialTunnel
         public mainForm()
         {
             InitializeComponent();
+            spabusChannelPropertiesControl.channelNumberTextBox.TextChanged += new EventHandler(channelNumberTextBox_TextChanged);
+            spabusSlaveDriverPropertiesControl.portNameComboBox.SelectedIndexChanged += new EventHandler(spaDriverComComboBox_SelectedIndexChanged);
+            spabusSlaveDriverPropertiesControl.baudComboBox.SelectedIndexChanged += new EventHandler(spaDriverBaudComboBox_SelectedIndexChanged);
         }
 
         // Method occurs when received data
@@ -65,16 +70,17 @@ namespace SerialTunnel
 
         private void spaDriverComComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // SelectedText returns the highlighted text in the combo's edit part, not the selected
-            // item.
-            spaSlaveDriver.serialPort.PortName = spabusSlaveDriverPropertiesControl.portNameComboBox.SelectedText;
+            // Text is the picked item. The port is closed first, since an open port refuses a new
+            // name, and then opened there.
+            spaSlaveDriver.serialPort.Close();
+            spaSlaveDriver.serialPort.PortName = spabusSlaveDriverPropertiesControl.portNameComboBox.Text;
+            spaSlaveDriver.serialPort.Open();
         }
 
         private void spaDriverBaudComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Convert.ToInt32 throws FormatException on text that is not a number. Nothing is
-            // caught here.
-            spaSlaveDriver.serialPort.BaudRate = Convert.ToInt32(spabusSlaveDriverPropertiesControl.baudComboBox.SelectedText);
+            // Text is the picked item, one of the rates the list offers.
+            spaSlaveDriver.serialPort.BaudRate = Convert.ToInt32(spabusSlaveDriverPropertiesControl.baudComboBox.Text);
         }
 
         private void configuracionToolStripMenuItem_Click(object sender, EventArgs e)
@@ -98,8 +104,19 @@ namespace SerialTunnel
             if (e.Node == currentTreeNode) return;
             currentTreeNode = e.Node;
 
+            // The node's place under Nodes[0].Nodes[0]: level 2 a slave, 3 a channel, 4 a data
+            // point. The context-menu handlers act on these indices.
+            clickedNodeLevel = e.Node.Level;
+            for (TreeNode node = e.Node; node.Level >= 2; node = node.Parent)
+            {
+                if (node.Level == 2) clickedSlave = node.Index;
+                else if (node.Level == 3) clickedChannel = node.Index;
+                else clickedDataNode = node.Index;
+            }
+
             #region Propiedades
-            // Both panels are cleared first, so nodes other than "COM" leave them empty.
+            // Both panels are cleared first. A COM Sniffer, a channel and an input show their
+            // controls; a slave, an output, a setting or a variable leaves them empty.
             properiesTabPage.Controls.Clear();
             mainSplitContainer.Panel2.Controls.Clear();
             #endregion
@@ -110,6 +127,18 @@ namespace SerialTunnel
                 // addComMenuItem_Click. The cast would fail if another node used that name.
                 properiesTabPage.Controls.Add(((MySerialPortController)e.Node.Tag).propertiesPanel);
                 mainSplitContainer.Panel2.Controls.Add(((MySerialPortController)e.Node.Tag).mainPanel);
+                ((MySerialPortController)e.Node.Tag).propertiesPanel.Controls.Add(spabusSlaveDriverPropertiesControl);
+            }
+            else if (clickedNodeLevel == 3)
+            {
+                spabusChannelPropertiesControl.channelNumberTextBox.Text = ((SpabusChannel)((SpabusSlave)spaSlaveDriver.slaves[clickedSlave]).channels[clickedChannel]).number.ToString();
+                properiesTabPage.Controls.Add(spabusChannelPropertiesControl);
+            }
+            else if (clickedNodeLevel == 4 && clickedDataNode < ((SpabusChannel)((SpabusSlave)spaSlaveDriver.slaves[clickedSlave]).channels[clickedChannel]).inputs.Count)
+            {
+                // The inputs come first among the channel's child nodes.
+                inputPropertiesControl.updateComponents((Input)((SpabusChannel)((SpabusSlave)spaSlaveDriver.slaves[clickedSlave]).channels[clickedChannel]).inputs[clickedDataNode]);
+                properiesTabPage.Controls.Add(inputPropertiesControl);
             }
         }
 
@@ -171,6 +200,7 @@ namespace SerialTunnel
             // Each sniffer node owns its own controller through Tag, and AfterSelect reads its
             // panels from there.
             arthasTreeViewNode.Tag = new MySerialPortController();
+            arthasComList.Add(arthasTreeViewNode.Tag);
 
             arthasTreeView.Nodes[0].Nodes.Add(arthasTreeViewNode);
             arthasTreeView.ExpandAll();
@@ -267,7 +297,8 @@ namespace SerialTunnel
 
         private void arthasTreeView_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
         {
-            
+            // A right click selects the node too, so its context menu acts on it.
+            arthasTreeView.SelectedNode = e.Node;
         }
 
         private void addInputMenuItem_Click(object sender, EventArgs e)
@@ -453,8 +484,8 @@ namespace SerialTunnel
 
         private void removeComItem_Click(object sender, EventArgs e)
         {
-            // This removes the last node selected through AfterSelect. If nothing has been
-            // selected yet, currentTreeNode is null.
+            // This removes the node selected through AfterSelect, which the right click that
+            // opened this menu selected.
             currentTreeNode.Remove();
         }        
     }

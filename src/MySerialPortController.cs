@@ -1,0 +1,18 @@
+using System.Windows.Forms;
+
+namespace SerialTunnel
+{
+	/// <summary>
+	/// The panels of one line analyzer: its properties, and the line monitor shown at the right.
+	/// </summary>
+	class MySerialPortController
+	{
+		public Panel propertiesPanel = new Panel();
+		public LineMonitorControl mainPanel = new LineMonitorControl();
+
+		public MySerialPortController()
+		{
+			this.propertiesPanel.Dock = DockStyle.Fill;
+		}
+	}
+}

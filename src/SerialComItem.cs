@@ -1,0 +1,6 @@
+namespace SerialTunnel
+{
+	class SerialComItem
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace SerialTunnel
+{
+	public class SpabusSlavePropertiesControl : UserControl
+	{
+	}
+}
