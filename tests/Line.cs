@@ -33,6 +33,9 @@ namespace SerialTunnel.Tests
 		{
 			this.socat.Kill();
 			this.socat.WaitForExit();
+			// Killed, socat leaves its links behind.
+			File.Delete(ProgramEnd);
+			File.Delete(MasterEnd);
 		}
 	}
 
