@@ -5,7 +5,6 @@ namespace SerialTunnel
 {
 	public class AddRangeDialog: Form
 	{
-		private System.ComponentModel.IContainer components;
 		private TableLayoutPanel tableLayoutPanel1;
 		private Label startAddrLabel;
 		private TextBox startAddrTextBox;
@@ -32,19 +31,6 @@ namespace SerialTunnel
 				return this.endAddr;
 			}
 		}
-
-		#region Dispose
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && (components != null))
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-
-		#endregion
 
 		#region Control Initialization
 

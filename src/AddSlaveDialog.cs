@@ -5,7 +5,6 @@ namespace SerialTunnel
 {
 	public class AddSlaveDialog: Form
 	{
-		private System.ComponentModel.IContainer components;
 		private TableLayoutPanel tableLayoutPanel1;
 		private Label slaveIdLabel;
 		private TextBox newSpabusSlaveTextBox;
@@ -22,19 +21,6 @@ namespace SerialTunnel
 				return this.newSlaveId;
 			}
 		}
-
-		#region Dispose
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && (components != null))
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-
-		#endregion
 
 		#region Control Initialization
 

@@ -660,12 +660,12 @@ namespace SerialTunnel
 													for(int adr = this.spabusRequest.firstData; adr <= this.spabusRequest.lastData; adr++)
 													{
 														bool addressFound = true;
-														foreach(IDataPoint input in points)
+														foreach(IDataPoint point in points)
 														{			
-															if(input.Address == adr)
+															if(point.Address == adr)
 															{
 																addressFound = false;
-																addressed.Add(input);
+																addressed.Add(point);
 																break;
 															}
 														}

@@ -37,9 +37,9 @@ namespace SerialTunnel
 						continue;
 					}
 				}
-				catch(InvalidOperationException)
+				catch(Exception)
 				{
-					// The port was closed between the two checks.
+					// The port was closed while it was being checked.
 					continue;
 				}
 				SerialDataReceivedEventHandler dataReceived = this.DataReceived;
