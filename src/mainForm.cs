@@ -40,14 +40,17 @@ namespace SerialTunnel
         #endregion
 
         #region EXPERIMENTAL
-        private delegate void Del(string text);
+        private delegate void Del(object driver, string text);
 
         private delegate void TreeNode_ClickDelegate();
 
-        private void printToMonitor(string text)
+        private void printToMonitor(object driver, string text)
         {
-            // The newest COM Sniffer's line monitor shows the traffic of spaSlaveDriver.
-            ((MySerialPortController)arthasComList[arthasComList.Count - 1]).mainPanel.monitorTextBox.AppendText(text);
+            // Each driver's traffic shows in the line monitor of the COM Sniffer that holds it.
+            foreach (MySerialPortController controller in arthasComList)
+            {
+                if (controller.spaSlaveDriver == driver) controller.mainPanel.monitorTextBox.AppendText(text);
+            }
         }
         #endregion
 
@@ -65,7 +68,7 @@ namespace SerialTunnel
         {
             // DataReceived can fire off the UI thread, so printing goes through Invoke to run on
             // the form's thread.
-            this.Invoke(new Del(printToMonitor), new object[] { e.ReceivedData });
+            this.Invoke(new Del(printToMonitor), new object[] { sender, e.ReceivedData });
         }
 
         private void spaDriverComComboBox_SelectedIndexChanged(object sender, EventArgs e)
@@ -104,12 +107,17 @@ namespace SerialTunnel
             if (e.Node == currentTreeNode) return;
             currentTreeNode = e.Node;
 
-            // The node's place under Nodes[0].Nodes[0]: level 2 a slave, 3 a channel, 4 a data
-            // point. The context-menu handlers act on these indices.
+            // The node's place under its COM Sniffer (level 1), whose driver becomes spaSlaveDriver:
+            // level 2 a slave, 3 a channel, 4 a data point. The context-menu handlers act on these.
             clickedNodeLevel = e.Node.Level;
-            for (TreeNode node = e.Node; node.Level >= 2; node = node.Parent)
+            for (TreeNode node = e.Node; node.Level >= 1; node = node.Parent)
             {
-                if (node.Level == 2) clickedSlave = node.Index;
+                if (node.Level == 1)
+                {
+                    currentArthasNodeIndex = node.Index;
+                    spaSlaveDriver = ((MySerialPortController)node.Tag).spaSlaveDriver;
+                }
+                else if (node.Level == 2) clickedSlave = node.Index;
                 else if (node.Level == 3) clickedChannel = node.Index;
                 else clickedDataNode = node.Index;
             }
@@ -205,10 +213,10 @@ namespace SerialTunnel
             arthasTreeView.Nodes[0].Nodes.Add(arthasTreeViewNode);
             arthasTreeView.ExpandAll();
 
-            // Each new COM sniffer replaces spaSlaveDriver, so slaves added later go to this
-            // newest driver. Nodes already in the tree still point at the first driver child by
-            // position.
+            // Each COM sniffer holds its own driver, which selecting one of its nodes makes
+            // spaSlaveDriver.
             spaSlaveDriver = new SpabusSlaveDriver();
+            ((MySerialPortController)arthasTreeViewNode.Tag).spaSlaveDriver = spaSlaveDriver;
             this.spaSlaveDriver.DataReceived +=
                     new SpabusSlaveDriver.DataReceivedEventHandler(
                             spaSlaveDriver_DataReceived);
@@ -223,7 +231,7 @@ namespace SerialTunnel
             {
                 // Invoke throws once the form handle is gone, for example while closing. That
                 // exception is dropped here so a late transmit event does not crash the app.
-                this.Invoke(new Del(printToMonitor), new object[] { e.ReceivedData });
+                this.Invoke(new Del(printToMonitor), new object[] { sender, e.ReceivedData });
             }catch (Exception)
             {
 
@@ -255,10 +263,9 @@ namespace SerialTunnel
                 arthasTreeViewNode.ContextMenuStrip = spabusSlavePopUpMenuStrip;
                 arthasTreeViewNode.ImageIndex = 0;
                 arthasTreeViewNode.SelectedImageIndex = 0;
-                // New slaves always go under the first child of the root, whichever driver node
-                // the menu was opened on.
-                arthasTreeView.Nodes[0].Nodes[0].Nodes.Add(arthasTreeViewNode);
-                arthasTreeView.Nodes[0].Nodes[0].Expand();
+                // New slaves go under the COM Sniffer the menu was opened on.
+                arthasTreeView.Nodes[0].Nodes[currentArthasNodeIndex].Nodes.Add(arthasTreeViewNode);
+                arthasTreeView.Nodes[0].Nodes[currentArthasNodeIndex].Expand();
             }
             addSlaveDialog.Dispose();
         }
@@ -275,8 +282,8 @@ namespace SerialTunnel
             TreeNode arthasTreeViewNode;
 
             // A true result from addChannel is read as "channel already exists". clickedSlave
-            // indexes both spaSlaveDriver.slaves and the children of Nodes[0].Nodes[0], so both
-            // must keep the same order.
+            // indexes both spaSlaveDriver.slaves and the children of its COM Sniffer's node, so
+            // both must keep the same order.
             if (((SpabusSlave)spaSlaveDriver.slaves[clickedSlave]).addChannel(addChannelDialog.NewChannelNumber))
             {
                 errorDialog = new ErrorDialog("El canal " + addChannelDialog.NewChannelNumber + " ya existe");
@@ -287,10 +294,9 @@ namespace SerialTunnel
                 arthasTreeViewNode.ContextMenuStrip = channelPopUpMenuStrip;
                 arthasTreeViewNode.ImageIndex = 3;
                 arthasTreeViewNode.SelectedImageIndex = 3;
-                // The slave node is reached by position under Nodes[0].Nodes[0], the first driver
-                // under the root, not through the node that was clicked.
-                arthasTreeView.Nodes[0].Nodes[0].Nodes[clickedSlave].Nodes.Add(arthasTreeViewNode);
-                arthasTreeView.Nodes[0].Nodes[0].Nodes[clickedSlave].Expand();
+                // The slave node is reached by position under the clicked node's COM Sniffer.
+                arthasTreeView.Nodes[0].Nodes[currentArthasNodeIndex].Nodes[clickedSlave].Nodes.Add(arthasTreeViewNode);
+                arthasTreeView.Nodes[0].Nodes[currentArthasNodeIndex].Nodes[clickedSlave].Expand();
             }
             addChannelDialog.Dispose();
         }
@@ -352,36 +358,36 @@ namespace SerialTunnel
             // The channel's child nodes are cleared and rebuilt from the channel's four lists, so
             // tree order is always inputs, outputs, settings, variables, each in list order. This
             // runs whether or not the add succeeded.
-            arthasTreeView.Nodes[0].Nodes[0].Nodes[clickedSlave].Nodes[clickedChannel].Nodes.Clear();
+            arthasTreeView.Nodes[0].Nodes[currentArthasNodeIndex].Nodes[clickedSlave].Nodes[clickedChannel].Nodes.Clear();
             foreach (Input input in ((SpabusChannel)((SpabusSlave)spaSlaveDriver.slaves[clickedSlave]).channels[clickedChannel]).inputs)
             {
                 arthasTreeViewNode = new TreeNode(input.Address.ToString());
                 arthasTreeViewNode.ImageIndex = 4;
                 arthasTreeViewNode.SelectedImageIndex = 4;
-                arthasTreeView.Nodes[0].Nodes[0].Nodes[clickedSlave].Nodes[clickedChannel].Nodes.Add(arthasTreeViewNode);
+                arthasTreeView.Nodes[0].Nodes[currentArthasNodeIndex].Nodes[clickedSlave].Nodes[clickedChannel].Nodes.Add(arthasTreeViewNode);
             }
             foreach (Output output in ((SpabusChannel)((SpabusSlave)spaSlaveDriver.slaves[clickedSlave]).channels[clickedChannel]).outputs)
             {
                 arthasTreeViewNode = new TreeNode(output.Address.ToString());
                 arthasTreeViewNode.ImageIndex = 5;
                 arthasTreeViewNode.SelectedImageIndex = 5;
-                arthasTreeView.Nodes[0].Nodes[0].Nodes[clickedSlave].Nodes[clickedChannel].Nodes.Add(arthasTreeViewNode);
+                arthasTreeView.Nodes[0].Nodes[currentArthasNodeIndex].Nodes[clickedSlave].Nodes[clickedChannel].Nodes.Add(arthasTreeViewNode);
             }
             foreach (Setting setting in ((SpabusChannel)((SpabusSlave)spaSlaveDriver.slaves[clickedSlave]).channels[clickedChannel]).settings)
             {
                 arthasTreeViewNode = new TreeNode(setting.Address.ToString());
                 arthasTreeViewNode.ImageIndex = 6;
                 arthasTreeViewNode.SelectedImageIndex = 6;
-                arthasTreeView.Nodes[0].Nodes[0].Nodes[clickedSlave].Nodes[clickedChannel].Nodes.Add(arthasTreeViewNode);
+                arthasTreeView.Nodes[0].Nodes[currentArthasNodeIndex].Nodes[clickedSlave].Nodes[clickedChannel].Nodes.Add(arthasTreeViewNode);
             }
             foreach (Variable variable in ((SpabusChannel)((SpabusSlave)spaSlaveDriver.slaves[clickedSlave]).channels[clickedChannel]).variables)
             {
                 arthasTreeViewNode = new TreeNode(variable.Address.ToString());
                 arthasTreeViewNode.ImageIndex = 7;
                 arthasTreeViewNode.SelectedImageIndex = 7;
-                arthasTreeView.Nodes[0].Nodes[0].Nodes[clickedSlave].Nodes[clickedChannel].Nodes.Add(arthasTreeViewNode);
+                arthasTreeView.Nodes[0].Nodes[currentArthasNodeIndex].Nodes[clickedSlave].Nodes[clickedChannel].Nodes.Add(arthasTreeViewNode);
             }
-            arthasTreeView.Nodes[0].Nodes[0].Nodes[clickedSlave].Nodes[clickedChannel].Expand();
+            arthasTreeView.Nodes[0].Nodes[currentArthasNodeIndex].Nodes[clickedSlave].Nodes[clickedChannel].Expand();
             addRangeDialog.Dispose();
         }
 
@@ -485,7 +491,11 @@ namespace SerialTunnel
         private void removeComItem_Click(object sender, EventArgs e)
         {
             // This removes the node selected through AfterSelect, which the right click that
-            // opened this menu selected.
+            // opened this menu selected, closes its port so its slaves stop answering, and takes
+            // its panels off the screen.
+            ((MySerialPortController)currentTreeNode.Tag).spaSlaveDriver.serialPort.Close();
+            properiesTabPage.Controls.Clear();
+            mainSplitContainer.Panel2.Controls.Clear();
             currentTreeNode.Remove();
         }        
     }

@@ -133,13 +133,24 @@ namespace SerialTunnel.Tests
 		[Fact]
 		public void AddComSnifferMakesADriverAndShowsItsPanels()
 		{
+			TreeNode channelNode = this.addChannelWithInputs();
+			SpabusSlaveDriver first = this.Driver;
 			TreeNode sniffer = this.addSniffer();
 			this.rightClick(sniffer);
 
 			Assert.Equal("COM Sniffer", sniffer.Text);
-			Assert.NotNull(this.Driver);
+			Assert.NotSame(first, this.Driver);
 			Assert.IsType<SpabusDriverPropertiesControl>(this.Propiedades.Controls[0].Controls[0]);
 			Assert.IsType<LineMonitorControl>(Field<SplitContainer>(this.form, "mainSplitContainer").Panel2.Controls[0]);
+
+			this.addSlave(sniffer, 9);
+			Assert.Equal("Esclavo 9", sniffer.Nodes[0].Text);
+			Assert.Equal(1, channelNode.Parent.Parent.Nodes.Count);
+			Assert.Equal(9, ((SpabusSlave)this.Driver.slaves[0]).Id);
+
+			this.rightClick(channelNode);
+			Assert.Same(first, this.Driver);
+			Assert.Equal("5", Field<SpabusChannelPropertiesControl>(this.form, "spabusChannelPropertiesControl").channelNumberTextBox.Text);
 		}
 
 		[Fact]
@@ -147,11 +158,15 @@ namespace SerialTunnel.Tests
 		{
 			TreeNode first = this.addSniffer();
 			TreeNode second = this.addSniffer();
+			this.rightClick(first);
+			Field<SpabusDriverPropertiesControl>(this.form, "spabusSlaveDriverPropertiesControl").portNameComboBox.SelectedItem = LinePair.ProgramEnd;
+			SpabusSlaveDriver driver = this.Driver;
 
 			this.menu(first, "removeComItem");
 
 			Assert.Equal(new[] { second }, new[] { this.Root.Nodes[0] });
 			Assert.Equal(1, this.Root.Nodes.Count);
+			Assert.False(driver.serialPort.IsOpen);
 		}
 
 		[Fact]
