@@ -22,6 +22,9 @@ namespace SerialTunnel
 		private Input inputReference = null;
 		private delegate void InputChangedDelegate();
 		private Input.InputChangedEventHandler inputChangedEventHandler;
+		// Set while the value box shows the input's rounded value, so TextChanged keeps the input's
+		// own value.
+		private bool showingValue;
 
 		#region Dispose
 
@@ -258,7 +261,9 @@ namespace SerialTunnel
 				botchedPointsSocket2Wizzard += '#';
 			}
 
+			this.showingValue = true;
 			this.currentValueTextBox.Text = this.inputReference.Value.ToString(botchedPointsSocket2Wizzard);
+			this.showingValue = false;
 			this.maxValueTextBox.Text = this.inputReference.maxValue.ToString(botchedPointsSocket2Wizzard);
 			this.minValueTextBox.Text = this.inputReference.minValue.ToString(botchedPointsSocket2Wizzard);
 			this.decimalPointsUpDown.Value = this.inputReference.decPoints;
@@ -276,7 +281,9 @@ namespace SerialTunnel
 				botchedPointsSocket2Wizzard += '#';
 			}
 
+			this.showingValue = true;
 			this.currentValueTextBox.Text = this.inputReference.Value.ToString(botchedPointsSocket2Wizzard);
+			this.showingValue = false;
 		}
 		/// <summary>
 		/// InputChanged may be raised off the UI thread, so the text box update is marshalled
@@ -297,6 +304,10 @@ namespace SerialTunnel
 		/// </summary>
 		private void currentValueTextBox_TextChanged(object sender, EventArgs e)
 		{
+			if (this.showingValue)
+			{
+				return;
+			}
 			try
 			{
 				double value = System.Convert.ToDouble(this.currentValueTextBox.Text);

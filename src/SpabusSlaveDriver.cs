@@ -553,8 +553,11 @@ namespace SerialTunnel
 
 						break;
 					case 10:
-						// aqui viene el caracter de retorno de carro de la trama		
-						if(receivedData[i] == '\r')
+						// aqui viene el caracter de retorno de carro de la trama. A checksum other
+						// than XX must equal the one computed from '>' up to the last ':'.
+						string frame = this.requestString + receivedData.Substring(0, i);
+						frame = frame.Substring(frame.LastIndexOf('>'), frame.Length - 2 - frame.LastIndexOf('>'));
+						if(receivedData[i] == '\r' && (this.checksum == "XX" || this.checksum == this.calculateCheckSum(frame)))
 						{
 							Console.WriteLine("\nTRAMA CORRECTA!!!");
 							this.respondSpabusRequest();
@@ -584,11 +587,12 @@ namespace SerialTunnel
 
 		/// <summary>
 		/// Sends one reply for each configured slave whose Id matches the request; slaves with no
-		/// match get no answer.
+		/// match get no answer. It runs on the serial thread while the lists may be edited, so it
+		/// walks copies of them.
 		/// </summary>
 		private void respondSpabusRequest()
 		{			
-			foreach(SpabusSlave s in this.slaves)
+			foreach(SpabusSlave s in this.slaves.ToArray())
 			{
 				if(s.Id == this.spabusRequest.slaveId)
 				{
@@ -616,7 +620,7 @@ namespace SerialTunnel
 								// The name is inverted: true means no channel with the requested
 								// number was found; it is cleared on a match.
 								bool channelExists = true;
-								foreach(SpabusChannel c in s.channels)
+								foreach(SpabusChannel c in s.channels.ToArray())
 								{
 									if(c.number == this.spabusRequest.firstChannel)
 									{
@@ -660,7 +664,7 @@ namespace SerialTunnel
 													for(int adr = this.spabusRequest.firstData; adr <= this.spabusRequest.lastData; adr++)
 													{
 														bool addressFound = true;
-														foreach(IDataPoint point in points)
+														foreach(IDataPoint point in points.ToArray())
 														{			
 															if(point.Address == adr)
 															{
@@ -814,16 +818,16 @@ namespace SerialTunnel
 
 		/// <summary>
 		/// Runs on a thread-pool thread from the timer, concurrently with serial reads and with any
-		/// edits to the lists.
+		/// edits to the lists, so it walks copies of them.
 		/// </summary>
 		public void autoSim(Object dummy)
 		{
-			foreach(SpabusSlave s in this.slaves)
+			foreach(SpabusSlave s in this.slaves.ToArray())
 			{
-				foreach(SpabusChannel c in s.channels)
+				foreach(SpabusChannel c in s.channels.ToArray())
 				{
 					bool changed = false;
-					foreach(Input i in c.inputs)
+					foreach(Input i in c.inputs.ToArray())
 					{
 						if(i.autoSimEnabled)
 						{

@@ -455,13 +455,14 @@ namespace SerialTunnel
 
             arthasTreeView.ExpandAll();
 
-            // The DNP3 handler also builds a new SpabusSlaveDriver and wires the same events,
-            // replacing the one used by slave, channel and range handlers.
-            spaSlaveDriver = new SpabusSlaveDriver();
-            this.spaSlaveDriver.DataReceived +=
+            // The DNP3 node keeps the SpabusSlaveDriver it builds in its own controller, as a COM
+            // Sniffer does, and leaves the one used by slave, channel and range handlers alone.
+            SpabusSlaveDriver dnp3SlaveDriver = new SpabusSlaveDriver();
+            ((Dnp3Driver)dnp3DriverNode.Tag).mySerialPortController.spaSlaveDriver = dnp3SlaveDriver;
+            dnp3SlaveDriver.DataReceived +=
                     new SpabusSlaveDriver.DataReceivedEventHandler(
                             spaSlaveDriver_DataReceived);
-            this.spaSlaveDriver.DataTransmitted +=
+            dnp3SlaveDriver.DataTransmitted +=
                     new SpabusSlaveDriver.DataTransmittedEventHandler(
                             spaSlaveDriver_DataTransmitted);
         }

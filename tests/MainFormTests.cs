@@ -230,8 +230,11 @@ namespace SerialTunnel.Tests
 		public void EditInputSetsTheSelectedInput()
 		{
 			TreeNode channelNode = this.addChannelWithInputs();
+			((Input)this.channel(0, 0).inputs[1]).Value = 1.5;
 			this.rightClick(channelNode.Nodes[1]);
 			InputPropertiesControl properties = Field<InputPropertiesControl>(this.form, "inputPropertiesControl");
+			Assert.Equal("2", properties.currentValueTextBox.Text);
+			Assert.Equal(1.5, ((Input)this.channel(0, 0).inputs[1]).Value);
 
 			properties.currentValueTextBox.Text = "12.5";
 

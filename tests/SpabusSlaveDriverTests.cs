@@ -45,6 +45,7 @@ namespace SerialTunnel.Tests
 
 		[Theory]
 		[InlineData(">1R1F:XX", "\n<1D:Arthas v01:23\r\n")]
+		[InlineData(">1R1F:10", "\n<1D:Arthas v01:23\r\n")]
 		[InlineData(">1R3/1I1:XX", "\n<1N:5:76\r\n")]
 		[InlineData(">1R1/3I1:XX", "\n<1N:3:XX\r\n")]
 		[InlineData(">1R9I1:XX", "\n<1N:6:XX\r\n")]
@@ -116,12 +117,14 @@ namespace SerialTunnel.Tests
 			Assert.Equal("\n<1D:0:79\r\n", this.master.Ask(">1R1I1:XX"));
 		}
 
-		[Fact]
-		public void FrameForAnotherSlaveGetsNoAnswer()
+		[Theory]
+		[InlineData(">2R1I1:XX\r")]
+		[InlineData(">1R1I1:00\r")]
+		public void FrameForAnotherSlaveOrWithAWrongChecksumGetsNoAnswer(string frame)
 		{
 			this.channel.addInputRange(1, 1);
 
-			this.master.Send(">2R1I1:XX\r");
+			this.master.Send(frame);
 
 			Assert.Equal("", this.master.Receive(1000));
 		}
@@ -141,6 +144,20 @@ namespace SerialTunnel.Tests
 			}
 
 			Assert.True(input.Value >= 10 && input.Value < 20, input.Value.ToString());
+		}
+
+		[Fact]
+		public void AutoSimulationGoesOnWhenTheListsGrowMeanwhile()
+		{
+			this.channel.addInputRange(1, 1);
+			Input input = (Input)this.channel.inputs[0];
+			input.InputChanged += delegate { this.driver.addSlave(2); this.channel.addInputRange(2, 2); };
+			input.autoSimEnabled = true;
+
+			this.driver.autoSim(null);
+
+			Assert.Equal(2, this.driver.slaves.Count);
+			Assert.Equal(2, this.channel.inputs.Count);
 		}
 	}
 }
