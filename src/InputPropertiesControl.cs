@@ -34,6 +34,11 @@ namespace SerialTunnel
 			{
 				components.Dispose();
 			}
+			// The input outlives this control, so its InputChanged must no longer reach it.
+			if (disposing && this.inputReference != null)
+			{
+				this.inputReference.InputChanged -= this.inputChangedEventHandler;
+			}
 			base.Dispose(disposing);
 		}
 
@@ -355,9 +360,9 @@ namespace SerialTunnel
 		{
 			try
 			{
-				// A negative number wraps to a large uint here instead of throwing; only
-				// unparsable text restores the stored period.
-				uint value = (uint)System.Convert.ToInt32(this.autoSimPeriodTextBox.Text);
+				// A negative number throws as unparsable text does, and restores the stored
+				// period.
+				uint value = System.Convert.ToUInt32(this.autoSimPeriodTextBox.Text);
 				this.inputReference.autoSimPeriod = value;
 			}
 			catch (Exception)

@@ -489,11 +489,13 @@ namespace SerialTunnel
 							{
 								if(receivedData[i] == '.')
 								{
-									// A second decimal point makes the item malformed.
+									// A second decimal point makes the item malformed; the
+									// reset frame counts no character of it.
 									if(this.dataItem.Contains("."))
 									{
 										Console.WriteLine("\ntrama mal formateada");
 										resetRequestProcessingVariables();
+										break;
 									}
 									else
 									{

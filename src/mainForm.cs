@@ -427,6 +427,10 @@ namespace SerialTunnel
                     ((SpabusChannel)((SpabusSlave)spaSlaveDriver.slaves[clickedSlave]).channels[clickedChannel]).number = num;
                 }
             }
+            catch (OverflowException)
+            {
+                // A number too large for an int is outside that range too, and is ignored.
+            }
             catch (FormatException)
             {
                 // When the text is not an integer, the box is set back to the stored channel

@@ -222,7 +222,9 @@ namespace SerialTunnel.Tests
 
 			Assert.Equal("5", number.Text);
 			number.Text = "7";
+			Assert.Equal(7, this.channel(0, 0).number);
 
+			number.Text = "99999999999";
 			Assert.Equal(7, this.channel(0, 0).number);
 		}
 
@@ -241,6 +243,28 @@ namespace SerialTunnel.Tests
 			Assert.Same(properties, this.Propiedades.Controls[0]);
 			Assert.Equal(12.5, ((Input)this.channel(0, 0).inputs[1]).Value);
 			Assert.Equal(0, ((Input)this.channel(0, 0).inputs[0]).Value);
+
+			TextBox period = Field<TextBox>(properties, "autoSimPeriodTextBox");
+			period.Text = "-1";
+			typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(period, new object[] { EventArgs.Empty });
+			Assert.Equal(1u, ((Input)this.channel(0, 0).inputs[1]).autoSimPeriod);
+			Assert.Equal("1", period.Text);
+		}
+
+		[Fact]
+		public void ClosedWindowNoLongerHearsTheInputItShowed()
+		{
+			TreeNode channelNode = this.addChannelWithInputs();
+			this.rightClick(channelNode.Nodes[0]);
+			Input input = (Input)this.channel(0, 0).inputs[0];
+			this.form.Dispose();
+
+			Exception raised = null;
+			Thread simulation = new Thread(delegate() { try { input.Value = 3; } catch (Exception e) { raised = e; } });
+			simulation.Start();
+			simulation.Join();
+
+			Assert.Null(raised);
 		}
 
 		[Fact]

@@ -93,6 +93,17 @@ namespace SerialTunnel.Tests
 		}
 
 		[Fact]
+		public void WriteItemWithTwoDecimalPointsDropsTheFrameAndTheNextStartsClean()
+		{
+			this.channel.addSettingRange(1, 1);
+
+			this.master.Send(">1W1S1:1..5:XX\r>1W1S1:.5:XX\r");
+
+			Assert.Equal("", this.master.Receive(1000));
+			Assert.Equal(0, ((Setting)this.channel.settings[0]).currentValue);
+		}
+
+		[Fact]
 		public void ReadWithNoAddressAnswersEveryPointInAddressOrder()
 		{
 			this.channel.addInputRange(7, 7);
