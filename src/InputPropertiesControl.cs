@@ -260,17 +260,17 @@ namespace SerialTunnel
 
 			// Builds a format such as "0.##" for two decimal places; with zero places the format
 			// is "0." and the value shows as a whole number.
-			string botchedPointsSocket2Wizzard = "0.";
+			string decimalsFormat = "0.";
 			for (int i = 0; i < this.inputReference.decPoints; i++)
 			{
-				botchedPointsSocket2Wizzard += '#';
+				decimalsFormat += '#';
 			}
 
 			this.showingValue = true;
-			this.currentValueTextBox.Text = this.inputReference.Value.ToString(botchedPointsSocket2Wizzard);
+			this.currentValueTextBox.Text = this.inputReference.Value.ToString(decimalsFormat);
 			this.showingValue = false;
-			this.maxValueTextBox.Text = this.inputReference.maxValue.ToString(botchedPointsSocket2Wizzard);
-			this.minValueTextBox.Text = this.inputReference.minValue.ToString(botchedPointsSocket2Wizzard);
+			this.maxValueTextBox.Text = this.inputReference.maxValue.ToString(decimalsFormat);
+			this.minValueTextBox.Text = this.inputReference.minValue.ToString(decimalsFormat);
 			this.decimalPointsUpDown.Value = this.inputReference.decPoints;
 			this.autoSimCheckBox.Checked = this.inputReference.autoSimEnabled;
 			this.autoSimPeriodTextBox.Text = this.inputReference.autoSimPeriod.ToString();
@@ -280,14 +280,14 @@ namespace SerialTunnel
 
 		private void refreshCurrentValueTextBox()
 		{
-			string botchedPointsSocket2Wizzard = "0.";
+			string decimalsFormat = "0.";
 			for (int i = 0; i < this.inputReference.decPoints; i++)
 			{
-				botchedPointsSocket2Wizzard += '#';
+				decimalsFormat += '#';
 			}
 
 			this.showingValue = true;
-			this.currentValueTextBox.Text = this.inputReference.Value.ToString(botchedPointsSocket2Wizzard);
+			this.currentValueTextBox.Text = this.inputReference.Value.ToString(decimalsFormat);
 			this.showingValue = false;
 		}
 		/// <summary>
@@ -377,10 +377,10 @@ namespace SerialTunnel
 		/// </summary>
 		private void maxValueTextBox_Leave(object sender, EventArgs e)
 		{
-			string botchedPointsSocket2Wizzard = "0.";
+			string decimalsFormat = "0.";
 			for (int i = 0; i < this.inputReference.decPoints; i++)
 			{
-				botchedPointsSocket2Wizzard += '#';
+				decimalsFormat += '#';
 			}
 
 			try
@@ -391,11 +391,11 @@ namespace SerialTunnel
 					this.inputReference.maxValue = value;
 				}
 				else
-					this.maxValueTextBox.Text = this.inputReference.maxValue.ToString(botchedPointsSocket2Wizzard);
+					this.maxValueTextBox.Text = this.inputReference.maxValue.ToString(decimalsFormat);
 			}
 			catch (Exception)
 			{
-				this.maxValueTextBox.Text = this.inputReference.maxValue.ToString(botchedPointsSocket2Wizzard);
+				this.maxValueTextBox.Text = this.inputReference.maxValue.ToString(decimalsFormat);
 			}
 		}
 
@@ -405,10 +405,10 @@ namespace SerialTunnel
 		/// </summary>
 		private void minValueTextBox_Leave(object sender, EventArgs e)
 		{
-			string botchedPointsSocket2Wizzard = "0.";
+			string decimalsFormat = "0.";
 			for (int i = 0; i < this.inputReference.decPoints; i++)
 			{
-				botchedPointsSocket2Wizzard += '#';
+				decimalsFormat += '#';
 			}
 
 			try
@@ -419,11 +419,11 @@ namespace SerialTunnel
 					this.inputReference.minValue = value;
 				}
 				else
-					this.minValueTextBox.Text = this.inputReference.minValue.ToString(botchedPointsSocket2Wizzard);
+					this.minValueTextBox.Text = this.inputReference.minValue.ToString(decimalsFormat);
 			}
 			catch (Exception)
 			{
-				this.minValueTextBox.Text = this.inputReference.minValue.ToString(botchedPointsSocket2Wizzard);
+				this.minValueTextBox.Text = this.inputReference.minValue.ToString(decimalsFormat);
 			}
 		}
 
