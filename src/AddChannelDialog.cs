@@ -143,12 +143,12 @@ namespace SerialTunnel
 			{
 				// Convert.ToInt32 throws on empty or non-numeric text, which lands in the catch
 				// and restores the last accepted number.
-				int sender1 = System.Convert.ToInt32(this.newSpabusChannelTextBox.Text);
+				int number = System.Convert.ToInt32(this.newSpabusChannelTextBox.Text);
 				// Out-of-range numbers put back the last accepted value; that assignment raises
 				// TextChanged again, which then parses a valid number.
-				if (sender1 >= 1 && sender1 <= 999)
+				if (number >= 1 && number <= 999)
 				{
-					this.newChannelNumber = sender1;
+					this.newChannelNumber = number;
 				}
 				else
 					this.newSpabusChannelTextBox.Text = this.newChannelNumber.ToString();
