@@ -93,7 +93,7 @@ namespace SerialTunnel
 		private void timeOut(object dummy)
 		{
 			this.resetRequestProcessingVariables();
-			this.charTimeoutTimer.Change(-1, this.charTimeout);
+			this.charTimeoutTimer.Change(Timeout.Infinite, this.charTimeout);
 			Console.WriteLine("TimeOut");
 		}
 
@@ -101,7 +101,7 @@ namespace SerialTunnel
 		{
 			// Stops the character timeout while this chunk is parsed; it is re-armed at the end
 			// only if a frame is still open.
-			this.charTimeoutTimer.Change(-1, -1);
+			this.charTimeoutTimer.Change(Timeout.Infinite, Timeout.Infinite);
 			String receivedData = this.serialPort.ReadExisting();
 			this.raiseDataReceivedEvent(new SerialDataEventArgs(receivedData));
 
@@ -619,18 +619,16 @@ namespace SerialTunnel
 							}
 							else
 							{
-								// The name is inverted: true means no channel with the requested
-								// number was found; it is cleared on a match.
-								bool channelExists = true;
+								// Cleared when a channel with the requested number is found.
+								bool channelMissing = true;
 								foreach(SpabusChannel c in s.channels.ToArray())
 								{
 									if(c.number == this.spabusRequest.firstChannel)
 									{
-										channelExists = false;
+										channelMissing = false;
 										switch(this.spabusRequest.dataType)
 										{
 											case 'F':
-												messageToSend = "<" + s.Id + "D:Arthas v01:";
 												messageToSend = "\n<" + s.Id + "D:Arthas v01:" + this.calculateCheckSum("<" + s.Id + "D:Arthas v01:") + "\r\n";
 												break;
 											default:
@@ -665,17 +663,17 @@ namespace SerialTunnel
 													addressed = new ArrayList();
 													for(int adr = this.spabusRequest.firstData; adr <= this.spabusRequest.lastData; adr++)
 													{
-														bool addressFound = true;
+														bool addressMissing = true;
 														foreach(IDataPoint point in points.ToArray())
 														{			
 															if(point.Address == adr)
 															{
-																addressFound = false;
+																addressMissing = false;
 																addressed.Add(point);
 																break;
 															}
 														}
-														if(addressFound)
+														if(addressMissing)
 														{						
 															notFound = true;
 															break;
@@ -741,7 +739,7 @@ namespace SerialTunnel
 										break;
 									}
 								}
-								if(channelExists)
+								if(channelMissing)
 								{
 									messageToSend = "\n<" + s.Id + "N:6:XX\r\n";
 								}
@@ -841,7 +839,7 @@ namespace SerialTunnel
 							{
 								// Draws a uniform value in [minValue, maxValue); setting Value
 								// raises InputChanged for each input.
-								i.Value = this.autoSimRandomValuesGenerator.NextDouble() * (i.maxValue - (double)i.minValue) + (double)i.minValue;
+								i.Value = this.autoSimRandomValuesGenerator.NextDouble() * (i.maxValue - i.minValue) + i.minValue;
 								i.autoSimCountdown = i.autoSimPeriod;
 								changed = true;
 							}
